@@ -37,10 +37,11 @@ public class MainScene2Controller : MonoBehaviour
     public void OnProgressButtonClicked()
     {
 
-        // LoadScene does not return early, so the rest of this method still runs on this frame.
+        // After clip 30 the scene is loaded anew, and this method ends there.
         if (currentVideoIndex >= 31)
         {
             SceneManager.LoadScene("Main2");
+            return;
         }
 
         Debug.Log("currentVI:" + currentVideoIndex);
